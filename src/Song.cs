@@ -89,7 +89,7 @@ public class Song
                     // A pair token holds two notes, so it counts twice.
                     total = total + 2;
                 }
-                else if (noteLst[i] != "0")
+                else if (noteLst[i].Split(':')[0] != "0")
                 {
                     total++;
                 }
