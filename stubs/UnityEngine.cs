@@ -292,7 +292,7 @@ namespace UnityEngine
                 behaviour.started = true;
                 behaviour.Call("Start");
             }
-            foreach (var behaviour in behaviours.Where(b => b != null))
+            foreach (var behaviour in behaviours)
             {
                 behaviour.Call("Update");
             }
