@@ -62,9 +62,8 @@ public class Song
             {
                 if (noteIn[i] == 0) continue;
                 Notes[index] = noteIn[i];
-                // Time restarts at 0 on every repeat, so repeated copies share the same times
-                // instead of following each other.
-                Time4Note[index] = (float)i * dt;
+                // Each repeat starts where the one before ends, so the copies follow each other.
+                Time4Note[index] = (float)(j * noteIn.Length + i) * dt;
 
                 index++;
             }
@@ -100,7 +99,7 @@ public class Song
         Time4Note = new float[total * repeate];
 
         int index = 0;
-        // Unlike the grid form, time keeps growing across repeats, so each copy plays after the
+        // As in the grid form, time keeps growing across repeats, so each copy plays after the
         // one before.
         float time = 0;
         for (int j = 0; j < repeate; j++)

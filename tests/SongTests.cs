@@ -13,12 +13,12 @@ public class SongTests
     }
 
     [Fact]
-    public void GridSongRepeatsShareTheirTimes()
+    public void GridSongRepeatsFollowEachOther()
     {
         var song = new Song();
         song.BuildSong(new[] { 1, 0, 3 }, 0.5f, 2);
         Assert.Equal(new[] { 1, 3, 1, 3 }, song.Notes);
-        Assert.Equal(new[] { 0f, 1, 0, 1 }, song.Time4Note);
+        Assert.Equal(new[] { 0f, 1, 1.5f, 2.5f }, song.Time4Note);
     }
 
     [Fact]
