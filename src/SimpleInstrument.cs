@@ -26,7 +26,7 @@ public class SimpleInstrument : MonoBehaviour
 
         // Layout tweak only for screens near 16:10 (ratio 1.5–1.7) and only with eight keys: keys
         // shrink to 0.97 and shift left (the first by 55, the rest by 60).
-        if (Mathf.Abs((float)Screen.width / (float)Screen.height - 1.6f) < 0.1 && keys.Length == 8)
+        if (Mathf.Abs((float)Screen.width / Screen.height - 1.6f) < 0.1 && keys.Length == 8)
         {
             Debug.Log("drum");
             GameObject.Find("Image").transform.localScale = new Vector3(0.98f, 0.97f, 0.97f);

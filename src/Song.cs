@@ -63,7 +63,7 @@ public class Song
                 if (noteIn[i] == 0) continue;
                 Notes[index] = noteIn[i];
                 // Each repeat starts where the one before ends, so the copies follow each other.
-                Time4Note[index] = (float)(j * noteIn.Length + i) * dt;
+                Time4Note[index] = (j * noteIn.Length + i) * dt;
 
                 index++;
             }

@@ -13,7 +13,7 @@ public class ThemeSelect : MonoBehaviour {
 	void Start () {
 
         // Wide screens (about 17:9 and wider) move the back button down 40 units.
-        if ((float)Screen.width / (float)Screen.height >= 1.89f)
+        if ((float)Screen.width / Screen.height >= 1.89f)
         {
 
             GameObject.Find("back").GetComponent<RectTransform>().localPosition = new Vector3(GameObject.Find("back").GetComponent<RectTransform>().localPosition.x, GameObject.Find("back").GetComponent<RectTransform>().localPosition.y - 40, 0);

@@ -16,7 +16,7 @@ public class Vectory : MonoBehaviour {
 	void Start () {
        
         // On wide screens, shifts the next-level button and shrinks the background to 0.9.
-        if ((float)Screen.width / (float)Screen.height >= 1.89f)
+        if ((float)Screen.width / Screen.height >= 1.89f)
         {
             GameObject.Find("NextLevel").GetComponent<RectTransform>().localPosition = new Vector3(GameObject.Find("NextLevel").GetComponent<RectTransform>().localPosition.x - 15, GameObject.Find("NextLevel").GetComponent<RectTransform>().localPosition.y + 45, 0);
             GameObject.Find("bg").GetComponent<RectTransform>().localScale = new Vector3(0.9f,0.9f,0.9f);

@@ -19,7 +19,7 @@ namespace TeldaVel.DrawingAndColoring.Logic
         {
 
 
-            if ((float)Screen.width / (float)Screen.height >= 1.89f)
+            if ((float)Screen.width / Screen.height >= 1.89f)
             {
 
                 GameObject.Find("back").GetComponent<RectTransform>().localPosition = new Vector3(GameObject.Find("back").GetComponent<RectTransform>().localPosition.x, GameObject.Find("back").GetComponent<RectTransform>().localPosition.y - 20, 0);
