@@ -91,7 +91,7 @@ public class SimpleInstrument : MonoBehaviour
             // 2D colliders.
             Vector3 realPos = Camera.allCameras[0].ScreenToWorldPoint(touchPosition);
             RaycastHit2D hit = Physics2D.Raycast(realPos, Vector2.zero);
-            if (!!hit)
+            if (hit)
             {
                 for (int i = 0; i < keys.Length; i++)
                 {
@@ -117,7 +117,7 @@ public class SimpleInstrument : MonoBehaviour
             Vector3 realPos = Camera.allCameras[0].ScreenToWorldPoint(touchPosition);
             RaycastHit2D hit = Physics2D.Raycast(realPos, Vector2.zero);
             lastTouchCount = Input.touchCount;
-            if (!!hit)
+            if (hit)
             {
                 for (int i = 0; i < keys.Length; i++)
                 {

@@ -72,7 +72,7 @@ public class SuccessEfect : MonoBehaviour {
         yield return new WaitForSeconds(num * 1f);
         GameObject ballonClone = Instantiate(ballonPrefb);
         ballonClone.name = "ballon" + num;
-        ballonClone.transform.SetParent(Canvas.transform.transform, false);
+        ballonClone.transform.SetParent(Canvas.transform, false);
         // Local position on the canvas: x anywhere in -800..799, y -600 so it starts below the
         // visible area. The z comes from the balloon prefab even in the bubble and rocket
         // coroutines.
@@ -84,13 +84,13 @@ public class SuccessEfect : MonoBehaviour {
         iTween.MoveTo(ballonClone, new Vector3(ballonClone.transform.position.x + 100, Screen.height / 2 * 3, ballonClone.transform.position.z), 45);
         ballonClone = Instantiate(blueBallonPrefb);
         ballonClone.name = "ballon" + num;
-        ballonClone.transform.SetParent(Canvas.transform.transform, false);
+        ballonClone.transform.SetParent(Canvas.transform, false);
         ballonClone.transform.localPosition = new Vector3(Random.Range(-800, 800), -600, ballonPrefb.transform.position.z);
         ballonClone.transform.localScale = new Vector3(1, 1, 1);
         iTween.MoveTo(ballonClone, new Vector3(ballonClone.transform.position.x - 100, Screen.height / 2 * 3, ballonClone.transform.position.z), 30);
         ballonClone = Instantiate(purpleBallonPrefb);
         ballonClone.name = "ballon" + num;
-        ballonClone.transform.SetParent(Canvas.transform.transform, false);
+        ballonClone.transform.SetParent(Canvas.transform, false);
         ballonClone.transform.localPosition = new Vector3(Random.Range(-800, 800), -600, ballonPrefb.transform.position.z);
         ballonClone.transform.localScale = new Vector3(1, 1, 1);
         iTween.MoveTo(ballonClone, new Vector3(ballonClone.transform.position.x - 100, Screen.height / 2 * 3, ballonClone.transform.position.z), 30);
@@ -101,19 +101,19 @@ public class SuccessEfect : MonoBehaviour {
         yield return new WaitForSeconds(num * 1f);
         GameObject bubbleClone = Instantiate(redBubblePrefb);
         bubbleClone.name = "redbubble";
-        bubbleClone.transform.SetParent(Canvas.transform.transform, false);
+        bubbleClone.transform.SetParent(Canvas.transform, false);
         bubbleClone.transform.localPosition = new Vector3(Random.Range(-800, 800), -600, ballonPrefb.transform.position.z);
         bubbleClone.transform.localScale = new Vector3(1, 1, 1);
         iTween.MoveTo(bubbleClone, new Vector3(bubbleClone.transform.position.x - 100, Screen.height / 2 * 3, bubbleClone.transform.position.z), 30);
         bubbleClone = Instantiate(blueBubblePrefb);
         bubbleClone.name = "bluebubble";
-        bubbleClone.transform.SetParent(Canvas.transform.transform, false);
+        bubbleClone.transform.SetParent(Canvas.transform, false);
         bubbleClone.transform.localPosition = new Vector3(Random.Range(-800, 800), -600, ballonPrefb.transform.position.z);
         bubbleClone.transform.localScale = new Vector3(1, 1, 1);
         iTween.MoveTo(bubbleClone, new Vector3(bubbleClone.transform.position.x - 100, Screen.height / 2 * 3, bubbleClone.transform.position.z), 30);
         bubbleClone = Instantiate(purpleBubblePrefb);
         bubbleClone.name = "purplebubble";
-        bubbleClone.transform.SetParent(Canvas.transform.transform, false);
+        bubbleClone.transform.SetParent(Canvas.transform, false);
         bubbleClone.transform.localPosition = new Vector3(Random.Range(-800, 800), -600, ballonPrefb.transform.position.z);
         bubbleClone.transform.localScale = new Vector3(1, 1, 1);
         iTween.MoveTo(bubbleClone, new Vector3(bubbleClone.transform.position.x - 100, Screen.height / 2 * 3, bubbleClone.transform.position.z), 30);
@@ -125,19 +125,19 @@ public class SuccessEfect : MonoBehaviour {
 
         GameObject rocketClone = Instantiate(redRocketPrefb);
         rocketClone.name = "redrocket";
-        rocketClone.transform.SetParent(Canvas.transform.transform, false);
+        rocketClone.transform.SetParent(Canvas.transform, false);
         rocketClone.transform.localPosition = new Vector3(Random.Range(-800, 800), -600, ballonPrefb.transform.position.z);
         rocketClone.transform.localScale = new Vector3(1, 1, 1);
         iTween.MoveTo(rocketClone, new Vector3(rocketClone.transform.position.x - 100, Screen.height / 2 * 3, rocketClone.transform.position.z), 30);
         rocketClone = Instantiate(blueRocketPrefb);
         rocketClone.name = "bluerocket";
-        rocketClone.transform.SetParent(Canvas.transform.transform, false);
+        rocketClone.transform.SetParent(Canvas.transform, false);
         rocketClone.transform.localPosition = new Vector3(Random.Range(-800, 800), -600, ballonPrefb.transform.position.z);
         rocketClone.transform.localScale = new Vector3(1, 1, 1);
         iTween.MoveTo(rocketClone, new Vector3(rocketClone.transform.position.x - 100, Screen.height / 2 * 3, rocketClone.transform.position.z), 30);
         rocketClone = Instantiate(purpleRocketPrefb);
         rocketClone.name = "purplerocket";
-        rocketClone.transform.SetParent(Canvas.transform.transform, false);
+        rocketClone.transform.SetParent(Canvas.transform, false);
         rocketClone.transform.localPosition = new Vector3(Random.Range(-800, 800), -600, ballonPrefb.transform.position.z);
         rocketClone.transform.localScale = new Vector3(1, 1, 1);
         iTween.MoveTo(rocketClone, new Vector3(rocketClone.transform.position.x - 100, Screen.height / 2 * 3, rocketClone.transform.position.z), 30);
