@@ -31,18 +31,18 @@ namespace TeldaVel.DrawingAndColoring.Logic
 
             // If no object named ShapesManager exists, the loop below throws.
             ShapesManager = GameObject.Find("ShapesManager");
-            bool isSame = false;
+            bool isPrefabMissing = false;
             for (int i = 0; i < ShapesManager.GetComponent<ShapesManager>().albums.Count; i++)
             {
                 // Only the first shape of each album is checked, and each album needs at least one
                 // shape.
                 if (ShapesManager.GetComponent<ShapesManager>().albums[i].shapes[0].gamePrefab == null)
                 {
-                    isSame = true;
+                    isPrefabMissing = true;
                     break;
                 }
             }
-            if (isSame)
+            if (isPrefabMissing)
             {
                 // The old manager is destroyed and a copy of ShapesManagerBack is made; Destroy
                 // takes effect at the end of the frame.
